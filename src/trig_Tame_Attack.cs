@@ -31,6 +31,16 @@ public class trig_Tame_Attack : MonoBehaviour {
 				tame = 0;
 			}
 		}
+		if (en_checkPoint) 
+		{
+			tame1 += Time.deltaTime;
+			if (tame1 > 2)
+			{
+				en_checkPoint = false;
+				tame1 = 0;
+				this.gameObject.SetActive(false);
+			}
+		}
 	}
 
 	public void OnTriggerEnter (Collider other) 
@@ -53,15 +63,6 @@ public class trig_Tame_Attack : MonoBehaviour {
 		if (en_checkPoint) 
 		{
 			GUI.DrawTexture (new Rect (200, 144, 624, 163), checkPoint);
-			// The timer is advanced inside OnGUI, which runs several times per frame, so the
-			// banner disappears sooner than two seconds of real time.
-			tame1 += Time.deltaTime;
-			if (tame1 > 2)
-			{
-				en_checkPoint = false;
-				tame1 = 0;
-				this.gameObject.SetActive(false);
-			}
 		}
 	}
 	
