@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Car selection menu: cycles through four car objects with left and right buttons, stores the pick
 /// in PlayerPrefs under "CarSelection" and switches cameras to show the loading background.
@@ -173,8 +172,8 @@ public class Buttons_GUI : MonoBehaviour
     public static void AutoResize(int screenWidth, int screenHeight)
     {
         Vector2 scale;
-        scale = new Vector2(Screen.width / UnityBuiltins.parseFloat(screenWidth),
-                        Screen.height / UnityBuiltins.parseFloat(screenHeight));
+        scale = new Vector2(Screen.width / Convert.ToSingle(screenWidth),
+                        Screen.height / Convert.ToSingle(screenHeight));
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1));
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Drives a NavMeshAgent toward target every frame while en is set.
 /// </summary>

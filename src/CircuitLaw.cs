@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Race standings and lap control. The player's pick picks one of four layouts; the rival standing
 /// in for the player's car is replaced by awien.

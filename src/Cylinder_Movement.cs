@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Spins the object around its world Y axis at speed degrees per second.
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Turns on finishing_1 when the player's collider enters this trigger.
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Finish trigger: the first car tagged AI, AI2, AI3, AI4 or Player to enter turns on finishing,
 /// and only once.

@@ -44,11 +44,3 @@ namespace UnityEngine
 
     public struct RaycastHit { }
 }
-
-namespace UnityScript.Lang
-{
-    public static class UnityBuiltins
-    {
-        public static float parseFloat(int value) => value;
-    }
-}
