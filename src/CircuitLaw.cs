@@ -156,42 +156,29 @@ public class CircuitLaw : MonoBehaviour
         // waypoint, as long as a lap has fewer than 180 waypoints.
         if (en_cond_1)
         {
-            AI2 = ((AICarScriptRivalGL2) rival2.GetComponent(typeof (AICarScriptRivalGL2))).
-                  currentPathObj + lapAI2;
-            AI3 = ((AICarScriptRivalGL3) rival3.GetComponent(typeof (AICarScriptRivalGL3))).
-                  currentPathObj + lapAI3;
-            AI4 = ((AICarScriptRivalGL4) rival4.GetComponent(typeof (AICarScriptRivalGL4))).
-                  currentPathObj + lapAI4;
+            AI2 = rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + lapAI2;
+            AI3 = rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + lapAI3;
+            AI4 = rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj + lapAI4;
         }
         if (en_cond_2)
         {
-            AI1 = ((AICarScriptRivalGL1) rival1.GetComponent(typeof (AICarScriptRivalGL1))).
-                  currentPathObj + lapAI1;
-            AI3 = ((AICarScriptRivalGL3) rival3.GetComponent(typeof (AICarScriptRivalGL3))).
-                  currentPathObj + lapAI3;
-            AI4 = ((AICarScriptRivalGL4) rival4.GetComponent(typeof (AICarScriptRivalGL4))).
-                  currentPathObj + lapAI4;
+            AI1 = rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj + lapAI1;
+            AI3 = rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + lapAI3;
+            AI4 = rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj + lapAI4;
         }
         if (en_cond_3)
         {
-            AI1 = ((AICarScriptRivalGL1) rival1.GetComponent(typeof (AICarScriptRivalGL1))).
-                  currentPathObj + lapAI1;
-            AI2 = ((AICarScriptRivalGL2) rival2.GetComponent(typeof (AICarScriptRivalGL2))).
-                  currentPathObj + lapAI2;
-            AI4 = ((AICarScriptRivalGL4) rival4.GetComponent(typeof (AICarScriptRivalGL4))).
-                  currentPathObj + lapAI4;
+            AI1 = rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj + lapAI1;
+            AI2 = rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + lapAI2;
+            AI4 = rival4.GetComponent<AICarScriptRivalGL4>().currentPathObj + lapAI4;
         }
         if (en_cond_4)
         {
-            AI1 = ((AICarScriptRivalGL1) rival1.GetComponent(typeof (AICarScriptRivalGL1))).
-                  currentPathObj + lapAI1;
-            AI2 = ((AICarScriptRivalGL2) rival2.GetComponent(typeof (AICarScriptRivalGL2))).
-                  currentPathObj + lapAI2;
-            AI3 = ((AICarScriptRivalGL3) rival3.GetComponent(typeof (AICarScriptRivalGL3))).
-                  currentPathObj + lapAI3;
+            AI1 = rival1.GetComponent<AICarScriptRivalGL1>().currentPathObj + lapAI1;
+            AI2 = rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + lapAI2;
+            AI3 = rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + lapAI3;
         }
-        user_init = ((CarControlScript) user.GetComponent(typeof (CarControlScript))).
-                    currentPathObj + lapUser;
+        user_init = user.GetComponent<CarControlScript>().currentPathObj + lapUser;
         // Only four of the 24 possible orders are checked, each a rotation of one cycle; ties or
         // any other order leave the rows unchanged.
         if (en_cond_1)

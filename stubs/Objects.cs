@@ -1,6 +1,5 @@
 // A plain stand-in for the game engine's objects and components (UnityEngine), not the engine:
 // no rendering, physics or navigation of its own.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -31,9 +30,7 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
