@@ -17,7 +17,7 @@ public class CircuitLaw : MonoBehaviour
     private int AI2;
     private int AI3;
     private int AI4;
-    private int user_init;
+    private int userProgress;
     public bool en_tame;
     public float tame;
     public bool en_control;
@@ -178,32 +178,32 @@ public class CircuitLaw : MonoBehaviour
             AI2 = rival2.GetComponent<AICarScriptRivalGL2>().currentPathObj + lapAI2;
             AI3 = rival3.GetComponent<AICarScriptRivalGL3>().currentPathObj + lapAI3;
         }
-        user_init = user.GetComponent<CarControlScript>().currentPathObj + lapUser;
+        userProgress = user.GetComponent<CarControlScript>().currentPathObj + lapUser;
         // Only four of the 24 possible orders are checked, each a rotation of one cycle; ties or
         // any other order leave the rows unchanged.
         if (en_cond_1)
-            if (AI2 > AI3 && AI3 > AI4 && AI4 > user_init)
+            if (AI2 > AI3 && AI3 > AI4 && AI4 > userProgress)
             {
                 pos_y2 = 48;
                 pos_y3 = 89;
                 pos_y4 = 131;
                 pos_y5 = 172;
             }
-            else if (user_init > AI2 && AI2 > AI3 && AI3 > AI4)
+            else if (userProgress > AI2 && AI2 > AI3 && AI3 > AI4)
             {
                 pos_y2 = 89;
                 pos_y3 = 131;
                 pos_y4 = 172;
                 pos_y5 = 48;
             }
-            else if (AI4 > user_init && user_init > AI2 && AI2 > AI3)
+            else if (AI4 > userProgress && userProgress > AI2 && AI2 > AI3)
             {
                 pos_y2 = 131;
                 pos_y3 = 172;
                 pos_y4 = 48;
                 pos_y5 = 89;
             }
-            else if (AI3 > AI4 && AI4 > user_init && user_init > AI2)
+            else if (AI3 > AI4 && AI4 > userProgress && userProgress > AI2)
             {
                 pos_y2 = 172;
                 pos_y3 = 48;
@@ -211,28 +211,28 @@ public class CircuitLaw : MonoBehaviour
                 pos_y5 = 131;
             }
         if (en_cond_2)
-            if (AI1 > AI3 && AI3 > AI4 && AI4 > user_init)
+            if (AI1 > AI3 && AI3 > AI4 && AI4 > userProgress)
             {
                 pos_y1 = 48;
                 pos_y3 = 89;
                 pos_y4 = 131;
                 pos_y5 = 172;
             }
-            else if (user_init > AI1 && AI1 > AI3 && AI3 > AI4)
+            else if (userProgress > AI1 && AI1 > AI3 && AI3 > AI4)
             {
                 pos_y1 = 89;
                 pos_y3 = 131;
                 pos_y4 = 172;
                 pos_y5 = 48;
             }
-            else if (AI4 > user_init && user_init > AI1 && AI1 > AI3)
+            else if (AI4 > userProgress && userProgress > AI1 && AI1 > AI3)
             {
                 pos_y1 = 131;
                 pos_y3 = 172;
                 pos_y4 = 48;
                 pos_y5 = 89;
             }
-            else if (AI3 > AI4 && AI4 > user_init && user_init > AI1)
+            else if (AI3 > AI4 && AI4 > userProgress && userProgress > AI1)
             {
                 pos_y1 = 172;
                 pos_y3 = 48;
@@ -240,28 +240,28 @@ public class CircuitLaw : MonoBehaviour
                 pos_y5 = 131;
             }
         if (en_cond_3)
-            if (AI1 > AI2 && AI2 > AI4 && AI4 > user_init)
+            if (AI1 > AI2 && AI2 > AI4 && AI4 > userProgress)
             {
                 pos_y1 = 48;
                 pos_y2 = 89;
                 pos_y4 = 131;
                 pos_y5 = 172;
             }
-            else if (user_init > AI1 && AI1 > AI2 && AI2 > AI4)
+            else if (userProgress > AI1 && AI1 > AI2 && AI2 > AI4)
             {
                 pos_y1 = 89;
                 pos_y2 = 131;
                 pos_y4 = 172;
                 pos_y5 = 48;
             }
-            else if (AI4 > user_init && user_init > AI1 && AI1 > AI2)
+            else if (AI4 > userProgress && userProgress > AI1 && AI1 > AI2)
             {
                 pos_y1 = 131;
                 pos_y2 = 172;
                 pos_y4 = 48;
                 pos_y5 = 89;
             }
-            else if (AI2 > AI4 && AI4 > user_init && user_init > AI1)
+            else if (AI2 > AI4 && AI4 > userProgress && userProgress > AI1)
             {
                 pos_y1 = 172;
                 pos_y2 = 48;
@@ -269,28 +269,28 @@ public class CircuitLaw : MonoBehaviour
                 pos_y5 = 131;
             }
         if (en_cond_4)
-            if (AI1 > AI2 && AI2 > AI3 && AI3 > user_init)
+            if (AI1 > AI2 && AI2 > AI3 && AI3 > userProgress)
             {
                 pos_y1 = 48;
                 pos_y2 = 89;
                 pos_y3 = 131;
                 pos_y5 = 172;
             }
-            else if (user_init > AI1 && AI1 > AI2 && AI2 > AI3)
+            else if (userProgress > AI1 && AI1 > AI2 && AI2 > AI3)
             {
                 pos_y1 = 89;
                 pos_y2 = 131;
                 pos_y3 = 172;
                 pos_y5 = 48;
             }
-            else if (AI3 > user_init && user_init > AI1 && AI1 > AI2)
+            else if (AI3 > userProgress && userProgress > AI1 && AI1 > AI2)
             {
                 pos_y1 = 131;
                 pos_y2 = 172;
                 pos_y3 = 48;
                 pos_y5 = 89;
             }
-            else if (AI2 > AI3 && AI3 > user_init && user_init > AI1)
+            else if (AI2 > AI3 && AI3 > userProgress && userProgress > AI1)
             {
                 pos_y1 = 172;
                 pos_y2 = 48;
