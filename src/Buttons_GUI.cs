@@ -30,8 +30,6 @@ public class Buttons_GUI : MonoBehaviour
     public GUIStyle back;
     public int width = 1280;
     public int height = 800;
-    private Ray ray;
-    private RaycastHit hit;
     public int vary_length_x;
     public int vary_length_y;
 
