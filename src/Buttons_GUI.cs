@@ -48,7 +48,7 @@ public class Buttons_GUI : MonoBehaviour
         {
             // Counts up to one second; isload2 then enables the Escape shortcut.
             tame += Time.deltaTime;
-            if (!(tame <= 1))
+            if (tame > 1)
             {
                 isload2 = true;
                 isload1 = false;
@@ -169,8 +169,7 @@ public class Buttons_GUI : MonoBehaviour
     /// </summary>
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        Vector2 scale;
-        scale = new Vector2(Screen.width / Convert.ToSingle(screenWidth),
+        Vector2 scale = new Vector2(Screen.width / Convert.ToSingle(screenWidth),
                         Screen.height / Convert.ToSingle(screenHeight));
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1));
     }

@@ -146,7 +146,7 @@ public class CircuitLaw : MonoBehaviour
                 en_cond_4 = true;
             }
             // After one second the lookups stop and the chosen objects stay fixed.
-            if (!(tame <= 1))
+            if (tame > 1)
             {
                 en_tame = false;
                 tame = 0;

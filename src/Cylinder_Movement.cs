@@ -14,12 +14,9 @@ public class Cylinder_Movement : MonoBehaviour
 
     public virtual void Update()
     {
-        float angle;
+        Vector3 rotation = transform.eulerAngles;
         // Scaling by deltaTime keeps the spin rate independent of frame rate.
-        angle = transform.eulerAngles.y + Time.deltaTime * speed;
-        Vector3 rotation;
-        rotation = transform.eulerAngles;
-        rotation.y = angle;
+        rotation.y += Time.deltaTime * speed;
         transform.eulerAngles = rotation;
     }
 }

@@ -128,7 +128,7 @@ public class tango : MonoBehaviour
 		float sx = Screen.width / native_width;
 
 		float sy = Screen.height / native_height;		
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity,	 new Vector3(sx, sy, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity,	 new Vector3(sx, sy, 1));
 
 		if (en_texture) 
 		{
